@@ -13,6 +13,7 @@ public class GameManager : MonoBehaviour {
 	// Use this for initialization
 	void  Start () {
 		Screen.sleepTimeout=SleepTimeout.NeverSleep;
+		StartCoroutine (StartUI ());
 		
 		for(int i=0;i<flyingCamera.allcanvas.Length;i++)
 		{

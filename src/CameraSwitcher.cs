@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class cam : MonoBehaviour {
+public class CameraSwitcher : MonoBehaviour {
 
 	
 	public Camera[] GameCamera;
