@@ -87,8 +87,7 @@ namespace UnityEngine {
 		}
 
 		static float Wrap (float radians) {
-			float degrees = radians * Mathf.Rad2Deg % 360;
-			return degrees < 0 ? degrees + 360 : degrees;
+			return (radians * Mathf.Rad2Deg + 360) % 360;
 		}
 
 		public static Quaternion Inverse (Quaternion q) {

@@ -15,6 +15,10 @@ namespace UnityEngine {
 			return o is not null && !o.destroyed;
 		}
 
+		public override string ToString () {
+			return (this is Component c ? c.gameObject.name : name) + " (" + GetType () + ")";
+		}
+
 		public static void Destroy (Object obj, float t = 0) {
 			if (obj is null) {
 				return;
