@@ -17,9 +17,10 @@ public class LevelTests {
 		Assert.False (Game.Shown ("Train0") || Game.Shown ("Station1") || Game.Shown ("Tutorial"));
 		Assert.Same (Game.Find ("Train1"), Game.Get<CarGameplay> ("Gameplay").MainPlayer);
 		Assert.Equal (new Vector3 (0, 0, 150), Game.Find ("Station0").transform.position);
-		Game.Do ("wait 3");
+		string log = Game.Log ("wait 3");
 		Assert.Equal ("0 8", Game.Panels ());
 		Assert.Equal (" 3", Game.Text ("parking_txt"));
+		Assert.Contains ("No ad network is reachable", log);
 	}
 
 	[Fact]
