@@ -41,7 +41,7 @@ public static class Scenes {
 
 	static void MainMenu () {
 		Flying_Camera fly = Add<Flying_Camera> ("MenuCamera");
-		fly.allcanvas = Many ("Canvas", 5, null, false);
+		fly.allcanvas = Many ("Canvas", 4, null, false);
 		fly.alltarget = Array.ConvertAll (Many ("Mount", 5, null), mount => mount.transform);
 		for (int i = 0; i < 5; i++) {
 			fly.alltarget [i].position = new Vector3 (10 * i, 5, -10);

@@ -286,10 +286,9 @@ public class CarGameplay : MonoBehaviour {
 
 	public void coinCollect ()
 	{
-		// totalCoin grows by 100 per park, and that running total is added to the saved Coin
-		// balance.
+		// Each park adds 100 to the saved Coin balance; totalCoin keeps the level's running total.
 		totalCoin+= 100;
-		int coin = PlayerPrefs.GetInt("Coin") + totalCoin;
+		int coin = PlayerPrefs.GetInt("Coin") + 100;
 		PlayerPrefs.SetInt("Coin", coin);
 		uiHandler.updateStatus (currentlevel,totalParkingArea - totalParked);
 		Debug.Log (totalCoin);

@@ -1,7 +1,7 @@
 /*
  * Keeps the menu's canvases and camera mount in step with the screen number saved under UINumber.
  * Start shows only that screen's canvas (canvas 0 when the number is 4), Escape switches to screen
- * 3, and warning_cancel returns from screen 3 to the saved screen.
+ * 3, and warning_cancel returns from screen 3 to the saved screen, again screen 0 for 4.
  */
 using UnityEngine;
 using System.Collections;
@@ -57,8 +57,9 @@ public class GameManager : MonoBehaviour {
 	public void warning_cancel()
 	{
 		Debug.Log (PlayerPrefs.GetInt ("UINumber"));
-		flyingCamera.currentMount = flyingCamera.alltarget [PlayerPrefs.GetInt ("UINumber")];
-		flyingCamera.allcanvas [PlayerPrefs.GetInt ("UINumber")].SetActive (true);
+		int screen = PlayerPrefs.GetInt ("UINumber") == 4 ? 0 : PlayerPrefs.GetInt ("UINumber");
+		flyingCamera.currentMount = flyingCamera.alltarget [screen];
+		flyingCamera.allcanvas [screen].SetActive (true);
 		flyingCamera.allcanvas [3].SetActive (false);
 	}
 

@@ -27,7 +27,7 @@ public class SmoothFollowCSharp : MonoBehaviour {
 		
 		transform.position = target.position;
 		transform.position -= currentRotation * Vector3.forward * distance;
-		transform.position = new Vector3(transform.position.x,currentHeight,transform.localPosition.z);
+		transform.position = new Vector3(transform.position.x,currentHeight,transform.position.z);
 		
 		transform.LookAt (target);
 	}

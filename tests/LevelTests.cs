@@ -44,6 +44,8 @@ public class LevelTests {
 		Assert.Equal ("0 7 8", Game.Panels ());
 		Game.Do ("wait 1");
 		Assert.Equal (90, Game.Find ("Stopper0").transform.eulerAngles.y, 2);
+		Game.Do ("touch Spot1 Engine", "wait 5.1");
+		Assert.Equal (200, Game.Pref ("Coin"));
 	}
 
 	[Fact]

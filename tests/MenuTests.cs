@@ -23,6 +23,9 @@ public class MenuTests {
 		float gap = (fly.transform.position - fly.alltarget [0].position).magnitude;
 		Game.Do ("wait 0.02");
 		Assert.Equal (gap * 0.9f, (fly.transform.position - fly.alltarget [0].position).magnitude, 3);
+		Game.Do ("key Escape", "wait 0.02", "key Escape", "wait 0.02");
+		Assert.Equal ("Canvas0", Canvases ());
+		Assert.Same (fly.alltarget [0], fly.currentMount);
 		Game.Do ("tap Play", "key Escape", "wait 0.02");
 		Assert.Equal (1, Game.Pref ("UINumber"));
 		Assert.Equal ("Canvas3", Canvases ());
