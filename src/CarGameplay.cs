@@ -7,7 +7,6 @@
  */
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -58,7 +57,6 @@ public class CarGameplay : MonoBehaviour {
 	public int cutscore;
 	int i;
 	int k;
-	static Dictionary <string, int> am;
 	/// <summary>
 	/// Starting time per level: only row 0 is read, at column currentlevel - 1, so level 3 starts
 	/// with 120 and levels must lie between 1 and 30.
@@ -357,7 +355,7 @@ public class CarGameplay : MonoBehaviour {
 					}
 					else if(i==3)
 					{
-						Debug.Log((i));
+						Debug.Log(i);
 						_tut.pointer[0].SetActive(false);
 						_tut.pointer[7].SetActive(true);
 						_tut.msg.text = "Tap to change track left or right where the green signal indicates";
@@ -552,33 +550,27 @@ public class CarGameplay : MonoBehaviour {
 			{
 				if(vehicleNum==1)
 				{
-					int j = PlayerPrefs.GetInt("Car1Level");
-					PlayerPrefs.SetInt("Car1Level",j+1);
+					PlayerPrefs.SetInt("Car1Level",PlayerPrefs.GetInt("Car1Level")+1);
 				}
 				else if(vehicleNum==2)
 				{
-					int x= PlayerPrefs.GetInt("Car2Level");
-					PlayerPrefs.SetInt("Car2Level",x+1);
+					PlayerPrefs.SetInt("Car2Level",PlayerPrefs.GetInt("Car2Level")+1);
 				}
 				else if(vehicleNum==3)
 				{
-					int y = PlayerPrefs.GetInt("Car3Level");
-					PlayerPrefs.SetInt("Car3Level",y+1);
+					PlayerPrefs.SetInt("Car3Level",PlayerPrefs.GetInt("Car3Level")+1);
 				}
 				else if(vehicleNum==4)
 				{
-					int z = PlayerPrefs.GetInt("Car4Level");
-					PlayerPrefs.SetInt("Car4Level",z+1);
+					PlayerPrefs.SetInt("Car4Level",PlayerPrefs.GetInt("Car4Level")+1);
 				}
 				else if(vehicleNum==5)
 				{
-					int a = PlayerPrefs.GetInt("Car5Level");
-					PlayerPrefs.SetInt("Car5Level",a+1);
+					PlayerPrefs.SetInt("Car5Level",PlayerPrefs.GetInt("Car5Level")+1);
 				}
 				else
 				{
-					int b = PlayerPrefs.GetInt("LevelCompleted");
-					PlayerPrefs.SetInt("LevelCompleted",b+1);
+					PlayerPrefs.SetInt("LevelCompleted",PlayerPrefs.GetInt("LevelCompleted")+1);
 				}
 				
 			}
