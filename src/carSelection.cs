@@ -55,7 +55,7 @@ public class CarSelection : MonoBehaviour {
 	void Start () {
 
 		totalCoins = PlayerPrefs.GetInt("Coin");
-		saveGameData ();
+		loadGameData ();
 		TotalCoin.text = totalCoins + string.Empty;
 
 		carButton1 = GameObject.Find ("Prev").GetComponent<Button>();
@@ -89,21 +89,16 @@ public class CarSelection : MonoBehaviour {
 	}
 	
 	
-	void saveGameData()
-	{	int k;
-		k = PlayerPrefs.GetInt("car1");
-		iconOnOff[1] = k;
+	void loadGameData()
+	{
+		iconOnOff[1] = PlayerPrefs.GetInt("car1");
 		
-		k = PlayerPrefs.GetInt("car2");
-		iconOnOff[2] = k;
+		iconOnOff[2] = PlayerPrefs.GetInt("car2");
 		
-		k = PlayerPrefs.GetInt("car3");
-		iconOnOff[3] = k;
-		k = PlayerPrefs.GetInt("car4");
-		iconOnOff[4] = k;
+		iconOnOff[3] = PlayerPrefs.GetInt("car3");
+		iconOnOff[4] = PlayerPrefs.GetInt("car4");
 		
-		k = PlayerPrefs.GetInt("car5");
-		iconOnOff[5] = k;
+		iconOnOff[5] = PlayerPrefs.GetInt("car5");
 		
 	}
 	
@@ -268,7 +263,7 @@ public class CarSelection : MonoBehaviour {
 		CarSetThree[carNumber-1].SetActive(true);
 		CarSetFour[carNumber-1].SetActive(true);
 		storePanel.SetActive(false);
-		saveGameData();
+		loadGameData();
 		if(iconOnOff[carNumber]==1){
 			lockIcon[0].enabled = false;
 			buy.interactable = false;
