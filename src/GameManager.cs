@@ -78,8 +78,7 @@ public class GameManager : MonoBehaviour {
 		yield return new WaitForSeconds(3.2f);
 		// After 3.2 seconds, on a first login the saved screen is reset to 0 and the camera's
 		// Start runs again; FirstLogin is set to 1 one second later, so this happens once.
-		int FL = PlayerPrefs.GetInt("FirstLogin");
-		if (FL == 0)
+		if (PlayerPrefs.GetInt("FirstLogin") == 0)
 		{
 			PlayerPrefs.SetInt("UINumber", 0);
 			Debug.Log("0");
