@@ -39,9 +39,9 @@ public class ScoreManager : MonoBehaviour {
 		}
 
 		int score = PlayerPrefs.GetInt ("TotalScore") + levelscore;
-		Text Score = GameObject.Find("score_txt").GetComponent<Text>();
-		Score.text = "Score : " + levelscore;
-		Score.resizeTextMaxSize = 15;
+		Text scoreText = GameObject.Find("score_txt").GetComponent<Text>();
+		scoreText.text = "Score : " + levelscore;
+		scoreText.resizeTextMaxSize = 15;
 		PlayerPrefs.SetInt ("TotalScore",score);
 		StartCoroutine (showScore(timer));
 	}
