@@ -39,8 +39,7 @@ public class UIHandler :  MonoBehaviour {
 	public void gameControll(int k){
 
 		for (int i = 0; i < vehicleControll.Length; i++) {
-			bool show = (k!= 0)?true:false;
-			vehicleControll[i].SetActive(show);
+			vehicleControll[i].SetActive(k != 0);
 		}
 		
 	}
