@@ -202,7 +202,7 @@ public static class Scenes {
 			enemyCar.AddComponent<BoxCollider> ();
 			Add<enemyTrainWheelRotation> ("EnemyWheel", enemy.transform);
 		}
-		D junction = Add<D> ("Junction");
+		TrackJunction junction = Add<TrackJunction> ("Junction");
 		junction.gameObject.tag = "D";
 		junction.left = Make ("LeftBranch", junction.transform);
 		junction.right = Make ("RightBranch", junction.transform, false);

@@ -67,7 +67,7 @@ public class TrackChanger : MonoBehaviour {
     {
         Debug.Log(FindClosestRighttrack().name);
 
-        FindClosestRighttrack().GetComponent<D>().ChangeTrack(1);
+        FindClosestRighttrack().GetComponent<TrackJunction>().ChangeTrack(1);
 
         if (level == 1 && _tut.pointer[7].activeSelf)
         {
@@ -84,7 +84,7 @@ public class TrackChanger : MonoBehaviour {
     {
 
 
-        FindClosestRighttrack().GetComponent<D>().ChangeTrack(2);
+        FindClosestRighttrack().GetComponent<TrackJunction>().ChangeTrack(2);
         Debug.Log(FindClosestRighttrack().name);
 
         if (level == 1 && _tut.pointer[7].activeSelf)

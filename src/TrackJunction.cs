@@ -3,7 +3,7 @@
  */
 using UnityEngine;
 
-public class D : MonoBehaviour {
+public class TrackJunction : MonoBehaviour {
 	public GameObject left;
 	public GameObject right;
 
